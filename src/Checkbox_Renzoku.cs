@@ -1,0 +1,40 @@
+using UnityEngine;
+
+public class Checkbox_Renzoku : MonoBehaviour {
+	public int boxNum;
+	private int renzokuType;
+	
+	private GameManager gmRef;
+	private SEManager seRef;
+	private UICheckbox boxRef;
+	
+	// Use this for initialization
+	void Start () {
+		gmRef=GameObject.FindWithTag("GameManager").GetComponent<GameManager>();
+		seRef=GameObject.FindWithTag("SEManager").GetComponent<SEManager>();
+		boxRef=this.gameObject.GetComponent<UICheckbox>();
+		
+		renzokuType=gmRef.GetRenzokuType();
+		
+		if(renzokuType==boxNum){
+			boxRef.isChecked=true;
+		}else{
+			boxRef.isChecked=false;
+		}
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if(boxRef.isChecked==true){
+			if(renzokuType!=boxNum){
+				renzokuType=boxNum;
+				gmRef.SetRenzokuType(renzokuType);
+				
+			}
+		}
+	}
+	
+	void NGUI_Click(){
+		seRef.PlaySE(15);
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class Remover : MonoBehaviour
+{
+	void OnTriggerEnter(Collider other)
+	{
+		Destroy (other.gameObject);
+	}
+}
