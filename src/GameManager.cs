@@ -2,6 +2,8 @@ using UnityEngine;
 
 public class GameManager : MonoBehaviour 
 {
+	public enum RECORDKIND { SCORE }	//記録0、クリアタイム
+
 	int initialized;
 	int score;//はじめに持っているスコア
 	int[] buy = new int[24];
