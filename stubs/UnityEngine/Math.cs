@@ -8,7 +8,6 @@ namespace UnityEngine
 	{
 		public float x, y;
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
-		public override string ToString() { return "(" + x.ToString("0.##") + ", " + y.ToString("0.##") + ")"; }
 	}
 
 	// Only the fields x, y and z, so that a local can be assigned one field at a time.
@@ -29,7 +28,6 @@ namespace UnityEngine
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
 		public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
 		public static Vector3 operator *(float d, Vector3 a) { return a * d; }
-		public override string ToString() { return "(" + x.ToString("0.##") + ", " + y.ToString("0.##") + ", " + z.ToString("0.##") + ")"; }
 	}
 
 	public struct Quaternion
