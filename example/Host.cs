@@ -104,8 +104,12 @@ public class Host
 		}
 		GameObject go = Find(name);
 		if (go == null) return;
-		if (go.collider == null) output.WriteLine(name + " has no trigger");
-		for (int i = 0; i < count && go.collider != null; i++)
+		if (go.collider == null)
+		{
+			output.WriteLine(name + " has no trigger");
+			return;
+		}
+		for (int i = 0; i < count; i++)
 		{
 			GameObject clone = (GameObject)UnityEngine.Object.Instantiate(prefab, go.transform.position, Quaternion.identity);
 			Engine.Trigger(clone.collider, go.collider);
