@@ -27,7 +27,7 @@ public class CheckBox_Motikomi : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if(boxRef.isChecked==true){
-			if(motikomiType!=boxNum){
+			if(gmRef.GetMotikomiType()!=boxNum){
 				motikomiType=boxNum;
 				gmRef.SetMotikomiType(motikomiType);
 				

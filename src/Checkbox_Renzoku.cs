@@ -26,7 +26,7 @@ public class Checkbox_Renzoku : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if(boxRef.isChecked==true){
-			if(renzokuType!=boxNum){
+			if(gmRef.GetRenzokuType()!=boxNum){
 				renzokuType=boxNum;
 				gmRef.SetRenzokuType(renzokuType);
 				

@@ -48,7 +48,7 @@ public class DiveTests
 	public void ContinuousDroppingStartsAndStopsWithATouch()
 	{
 		Game g = new Game();
-		g.Gm.SetRenzokuType(1);
+		g.Run("click Renzoku1");
 		g.Dive();
 		g.Run("touch 480 320", "wait 2");
 		Assert.InRange(g.Pm.GetScore(), 75, 85);

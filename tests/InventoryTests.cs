@@ -28,5 +28,12 @@ public class InventoryTests
 		Assert.Contains("WeaponPoint attachment none", screen);
 		g.Run("click Storage0", "click WeaponSlot");
 		Assert.Contains("WeaponPoint attachment SwordModel(Clone)", g.Show());
+
+		g.Run("click WeaponSlot", "click HeadSlot");
+		screen = g.Show();
+		Assert.DoesNotContain("HeadSlot label Sword", screen);
+		Assert.Contains("WeaponPoint attachment none", screen);
+		g.Run("click WeaponSlot");
+		Assert.Contains("WeaponPoint attachment SwordModel(Clone)", g.Show());
 	}
 }

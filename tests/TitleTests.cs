@@ -117,10 +117,14 @@ public class TitleTests
 		Assert.Equal(500, g.Gm.GetMotikomiMaisuu());
 		g.Run("type MotikomiInput");
 		Assert.Contains("MotikomiInput input 100", g.Show());
+		g.Run("click Motikomi0");
+		Assert.Equal(0, g.Gm.GetMotikomiType());
 
 		g.Run("click Renzoku1");
 		Assert.Equal(1, g.Gm.GetRenzokuType());
 		Assert.Contains("Renzoku0 checkbox unchecked", g.Show());
+		g.Run("click Renzoku0");
+		Assert.Equal(0, g.Gm.GetRenzokuType());
 
 		g.Gm.SetMaxRank(2);
 		g.Run("click DepthUp", "click DepthUp", "click DepthUp");

@@ -68,9 +68,10 @@ public class InvEquipment : MonoBehaviour
 	public InvGameItem GetItem(InvBaseItem.Slot slot) { return items[(int)slot]; }
 
 	// Puts the item in the slot, hands its attachment to that slot's attachment points and returns
-	// the item that was there.
+	// the item that was there. An item of another slot is handed back unchanged.
 	public InvGameItem Replace(InvBaseItem.Slot slot, InvGameItem item)
 	{
+		if (item != null && item.baseItem.slot != slot) return item;
 		InvGameItem prev = items[(int)slot];
 		items[(int)slot] = item;
 		foreach (InvAttachmentPoint point in GetComponentsInChildren<InvAttachmentPoint>())

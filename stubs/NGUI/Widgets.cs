@@ -27,7 +27,10 @@ public class UIButton : MonoBehaviour
 
 public class UISlider : MonoBehaviour
 {
-	public float sliderValue;
+	float value;
+
+	// Kept within 0 to 1.
+	public float sliderValue { get { return value; } set { this.value = Mathf.Clamp(value, 0f, 1f); } }
 }
 
 public class UIAnchor : MonoBehaviour
