@@ -89,7 +89,7 @@ public class Host
 	void Touch(float x, float y)
 	{
 		Input.mousePosition = new Vector3(x, y, 0);
-		Input.touches = new[] { new UnityEngine.Touch { phase = TouchPhase.Began } };
+		Input.touches = new[] { new UnityEngine.Touch { phase = TouchPhase.Began, position = new Vector2(x, y) } };
 		Engine.Frame();
 		Input.touches = new UnityEngine.Touch[0];
 	}

@@ -99,28 +99,28 @@ public class BonusSpawner : MonoBehaviour {
 									* Quaternion.AngleAxis(90.0f, Vector3.right);
 						
 						if(bonusS[i]>bonusG[i]){
-							obj=Instantiate(medalS, jikanCenter, jikanRot) as Rigidbody;
+							obj=(Instantiate(medalS, jikanCenter, jikanRot) as Transform).rigidbody;
 							bonusS[i]--;
 						}else if(bonusG[i]>bonusP[i]){
-							obj=Instantiate(medalG, jikanCenter, jikanRot) as Rigidbody;
+							obj=(Instantiate(medalG, jikanCenter, jikanRot) as Transform).rigidbody;
 							bonusS[i]--;
 							bonusG[i]--;
 						
 						}else if(bonusP[i]>bonusR[i]){
-							obj=Instantiate(medalP, jikanCenter, jikanRot) as Rigidbody;
+							obj=(Instantiate(medalP, jikanCenter, jikanRot) as Transform).rigidbody;
 							bonusS[i]--;
 							bonusG[i]--;
 							bonusP[i]--;
 							
 						}else if(bonusR[i]>bonusB[i]){
-							obj=Instantiate(medalR, jikanCenter, jikanRot) as Rigidbody;
+							obj=(Instantiate(medalR, jikanCenter, jikanRot) as Transform).rigidbody;
 							bonusS[i]--;
 							bonusG[i]--;
 							bonusP[i]--;
 							bonusR[i]--;
 							
 						}else if(bonusB[i]>0){
-							obj=Instantiate(medalB, jikanCenter, jikanRot) as Rigidbody;
+							obj=(Instantiate(medalB, jikanCenter, jikanRot) as Transform).rigidbody;
 							bonusS[i]--;
 							bonusG[i]--;
 							bonusP[i]--;
@@ -181,13 +181,16 @@ public class BonusSpawner : MonoBehaviour {
 			}
 		}
 		
-		bonusSum[id_num]=tmp_b*1000+tmp_r*125+tmp_p*25+tmp_g*5+tmp_s;
+		// With every slot still paying out, the new bonus is added to slot zero's remaining medals.
+		int keep=(bonusS[id_num]>0)?1:0;
+		int sum=tmp_b*1000+tmp_r*125+tmp_p*25+tmp_g*5+tmp_s;
+		bonusSum[id_num]=bonusSum[id_num]*keep+sum;
 		
-		bonusS[id_num]=tmp_b+tmp_r+tmp_p+tmp_g+tmp_s;
-		bonusG[id_num]=tmp_b+tmp_r+tmp_p+tmp_g;
-		bonusP[id_num]=tmp_b+tmp_r+tmp_p;
-		bonusR[id_num]=tmp_b+tmp_r;
-		bonusB[id_num]=tmp_b;
+		bonusS[id_num]=bonusS[id_num]*keep+tmp_b+tmp_r+tmp_p+tmp_g+tmp_s;
+		bonusG[id_num]=bonusG[id_num]*keep+tmp_b+tmp_r+tmp_p+tmp_g;
+		bonusP[id_num]=bonusP[id_num]*keep+tmp_b+tmp_r+tmp_p;
+		bonusR[id_num]=bonusR[id_num]*keep+tmp_b+tmp_r;
+		bonusB[id_num]=bonusB[id_num]*keep+tmp_b;
 		
 		idArray[id_num]=id;
 		manyArray[id_num]=manyFlag;
@@ -210,7 +213,7 @@ public class BonusSpawner : MonoBehaviour {
 			bonusR[id_num]=maxNum;
 		}
 		
-		gmRef.UpdateRecord(7, bonusSum[id_num]);
+		gmRef.UpdateRecord(7, sum);
 	}
 	
 	public int GetBonus(int id=0){

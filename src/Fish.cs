@@ -56,7 +56,8 @@ public class Fish : MonoBehaviour {
 				minRank = -1;
 				maxRank = -1;
 			} else if (gyogunFlag == 1) {
-				minRank -= 2;
+				minRank -= 1;
+				maxRank += 1;
 				if (minRank < 0) {
 					minRank = 0;
 					maxRank = 2;

@@ -245,8 +245,8 @@
 									angle = Mathf.Atan2(Random.Range(-1f,0f) - transform.position.y,
 										Random.Range(-1f,1f) - transform.position.x);
 								}
-								nowPos.x = transform.position.x + Mathf.Cos(angle) * Time.deltaTime*2;
-								nowPos.y = transform.position.y + Mathf.Sin(angle) * Time.deltaTime*2;
+								nowPos.x = nowPos.x + Mathf.Cos(angle) * Time.deltaTime*2;
+								nowPos.y = nowPos.y + Mathf.Sin(angle) * Time.deltaTime*2;
 							}	
 						}
 						nowPos.z = moveTarget.z * (1-m2) + m3.z * m2;

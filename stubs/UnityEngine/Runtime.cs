@@ -23,6 +23,7 @@ namespace UnityEngine
 	public struct Touch
 	{
 		public TouchPhase phase;
+		public Vector2 position;
 	}
 
 	// Set by the host.
