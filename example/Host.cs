@@ -55,7 +55,7 @@ public class Host
 		return go;
 	}
 
-	// As NGUI delivers a click: OnClick, and NGUI_Click as the scenes' button messages send it.
+	// As NGUI delivers a click: OnClick to the clicked object.
 	void Click(string name)
 	{
 		GameObject go = Find(name);
@@ -67,7 +67,6 @@ public class Host
 			return;
 		}
 		Engine.Send(go, "OnClick", null);
-		Engine.Send(go, "NGUI_Click", null);
 		if (Scenes.activates.TryGetValue(go, out GameObject target)) target.SetActive(true);
 	}
 

@@ -52,7 +52,7 @@ public class Button_Fujou : MonoBehaviour {
 	}
 	
 	//ボタンがクリックされた時
-	void NGUI_Click(){
+	void OnClick(){
 		if(pm.GetFujouFlag()==0){
 			pm.SetFujouFlag(1);
 			soundTime=0.0f;

@@ -10,7 +10,7 @@ public class Button_Kaisisindo : MonoBehaviour {
 		seRef=GameObject.FindWithTag("SEManager").GetComponent<SEManager>();
 	}
 	
-	void NGUI_Click(){
+	void OnClick(){
 		
 		int maxRank=gmRef.GetMaxRank();
 		int nowRank=gmRef.GetKaisisindo();

@@ -35,7 +35,7 @@ public class Button_Kyuu : MonoBehaviour {
 	}
 	
 	//ボタンがクリックされた時
-	void NGUI_Click(){
+	void OnClick(){
 		pm.SetKyuuFlag(1);
 		seRef.PlaySE(22);
 	}

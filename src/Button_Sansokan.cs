@@ -38,7 +38,7 @@ public class Button_Sansokan : MonoBehaviour {
 	}
 	
 	//ボタンがクリックされた時
-	void NGUI_Click(){
+	void OnClick(){
 		int score=pm.GetScore();
 		float oxy=pm.GetOxygen();
 		if(score>=50 && oxy<=7000 && oxy>0){

@@ -35,7 +35,7 @@ public class CheckBox_Motikomi : MonoBehaviour {
 		}
 	}
 	
-	void NGUI_Click(){
+	void OnClick(){
 		seRef.PlaySE(15);
 	}
 }

@@ -34,7 +34,7 @@ public class Checkbox_Renzoku : MonoBehaviour {
 		}
 	}
 	
-	void NGUI_Click(){
+	void OnClick(){
 		seRef.PlaySE(15);
 	}
 }

@@ -25,7 +25,7 @@ public class DeleteSaveData : MonoBehaviour {
 		inputRef = inputObj.GetComponent<UIInput>();
 	}
 	
-	void NGUI_Click () {
+	void OnClick () {
 
 		// The comparison is exact and case-sensitive, so "delete" or trailing spaces match
 		// nothing.

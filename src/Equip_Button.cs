@@ -75,7 +75,7 @@ public class Equip_Button : MonoBehaviour {
 		}
 	}
 
-	void NGUI_Click(){
+	void OnClick(){
 		gm.SetSelectEquip(bt_number);
 		
 		// buyFlag holds the value read in the last Update.

@@ -42,7 +42,7 @@ public class Equip_Buy : MonoBehaviour {
 		}
 	}
 	
-	void NGUI_Click(){
+	void OnClick(){
 		int selectEquip = gm.GetSelectEquip();
 		
 		if ((selectEquip >= 0) && (selectEquip < 24) && (gm.GetBuy(selectEquip) == 0)){

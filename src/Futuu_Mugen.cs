@@ -11,7 +11,7 @@ public class Futuu_Mugen : MonoBehaviour {
 		gmRef = GameObject.FindWithTag ("GameManager").GetComponent<GameManager>();
 	}
 
-    void NGUI_Click(){
+    void OnClick(){
 		refOn.SetActive (true);
 		refOff.SetActive (false);
 		gmRef.SetMugensinFlag (f_or_m);

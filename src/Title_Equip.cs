@@ -17,7 +17,7 @@ public class Title_Equip : MonoBehaviour {
 		
 	}
 	
-	void NGUI_Click(){
+	void OnClick(){
 		refOn.SetActive(true);
 		refOff.SetActive(false);
 		gm.SetSelectEquip(-1);

@@ -16,7 +16,7 @@ public class Title_Start : MonoBehaviour {
 		
 	}
 	
-	void NGUI_Click(){
+	void OnClick(){
 		if(startFlag==0){
 			startFlag=1;
 			seRef.PlaySE(38);
