@@ -81,7 +81,7 @@ public class BonusSpawner : MonoBehaviour {
 						creNum=bonusS[i];
 					}
 					
-					if(creNum>=50 || manyArray[i]!=0){
+					if(creNum>=maxNum || manyArray[i]!=0){
 						manyArray[i]=0;
 						seRef.PlaySE(25);
 					}else{

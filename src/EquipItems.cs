@@ -20,8 +20,6 @@
 			{
 				InvEquipment equip = GetComponent<InvEquipment>();
 				if (equip == null) equip = gameObject.AddComponent<InvEquipment>();
-				// Used as the exclusive upper bound, so the quality value cast from it is 0–11.
-				int humanReadable = 12;
 				
 				for (int i = 0, imax = itemIDs.Length; i < imax; ++i)
 				{
@@ -31,7 +29,7 @@
 					if (baseItem != null)
 					{
 						InvGameItem item = new InvGameItem(baseItemID, baseItem);
-						item.quality = (InvGameItem.Quality)Random.Range(0, humanReadable);
+						item.quality = (InvGameItem.Quality)Random.Range(0, 12);
 						item.itemLevel = NGUITools.RandomRange(baseItem.minItemLevel, baseItem.maxItemLevel);
 						equip.Equip(item);
 					}

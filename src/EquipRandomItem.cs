@@ -19,12 +19,11 @@
 			System.Collections.Generic.List<InvBaseItem> items = InvDatabase.list[0].items;
 			if (items.Count == 0) return;
 	
-			int humanReadable = 12;
 			int index = Random.Range(0, items.Count);
 			InvBaseItem baseItem = items[index];
 			// The list index is passed as the item's ID.
 			InvGameItem item = new InvGameItem(index, baseItem);
-			item.quality = (InvGameItem.Quality)Random.Range(0, humanReadable);
+			item.quality = (InvGameItem.Quality)Random.Range(0, 12);
 			item.itemLevel = NGUITools.RandomRange(baseItem.minItemLevel, baseItem.maxItemLevel);
 			equipment.Equip(item);
 		}

@@ -361,8 +361,7 @@ public class GameManager : MonoBehaviour
 	}
 
 	public int GetPassword(int number){
-		int temp = PlayerPrefs.GetInt ("password" + number);
-		return temp;
+		return PlayerPrefs.GetInt ("password" + number);
 	}
 
 	public void SetRenzokuType(int param){
@@ -380,7 +379,6 @@ public class GameManager : MonoBehaviour
 	}
 
 	public int GetKaisisindo(){
-		int temp = PlayerPrefs.GetInt ("kaisisindo");
-		return temp;
+		return PlayerPrefs.GetInt ("kaisisindo");
 	}
 }

@@ -26,9 +26,9 @@ public class Ginnu : MonoBehaviour {
 
 					Quaternion q = Quaternion.AngleAxis(0, Vector3.forward)*Quaternion.AngleAxis(0, Vector3.up)*Quaternion.AngleAxis(90, Vector3.right);
 					if(flag == 1){
-						obj = (Instantiate((Object)medalS, mPos, q) as Transform).rigidbody;
+						obj = (Instantiate(medalS, mPos, q) as Transform).rigidbody;
 					}else if(flag == 2){
-						obj = (Instantiate((Object)medalG, mPos, q) as Transform).rigidbody;
+						obj = (Instantiate(medalG, mPos, q) as Transform).rigidbody;
 					}
 					
 					if(obj != null){

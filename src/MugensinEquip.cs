@@ -60,8 +60,7 @@
 	            {
 	                if(equipFlag[i] == 0)
 	                {
-	                    int tmp = pmRef.GetEquip(i);
-	                    if(tmp != 0)
+	                    if(pmRef.GetEquip(i) != 0)
 	                    {
 	                        // 不正の証
 	                        seRef.PlaySE(4);

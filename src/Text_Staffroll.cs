@@ -39,8 +39,7 @@ public class Text_Staffroll : MonoBehaviour {
 					textSetFlag=2;
 				}
 			}else if(textSetFlag==2){
-				int tem=bsRef.GetBonusSum();
-				if(tem<=0){
+				if(bsRef.GetBonusSum()<=0){
 					seRef.SetDisabledFlag(0);
 					timeSave=Time.time;
 					textSetFlag=3;
