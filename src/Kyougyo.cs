@@ -340,14 +340,14 @@ public class Kyougyo : MonoBehaviour {
 					}
 					
 					if(pm.GetMugensinFlag() != 0 && pm.GetMugensinRank() >= 8){
-						int dPoo = pm.GetMugensinRank()/8;
-						for(int i=0; i<dPoo; i++){
+						int bigAttackNum = pm.GetMugensinRank()/8;
+						for(int i=0; i<bigAttackNum; i++){
 							Transform p = Instantiate(attackPrefabBig, tmp, q) as Transform;
 							if(p != null){
 								KyougyoAttack ka = p.GetComponent<KyougyoAttack>();
 								ka.SetHP(pm.GetBakuraiHP(kyougyoRank, 9));
 								ka.SetTimer(22.5f);
-								ka.SetMove(3+dPoo, 1f, new Vector3(Random.Range(-5f, 5f), tmp.y+Random.Range(5f, 8f)+1, zPos-1));
+								ka.SetMove(3+bigAttackNum, 1f, new Vector3(Random.Range(-5f, 5f), tmp.y+Random.Range(5f, 8f)+1, zPos-1));
 							}
 						}
 					}

@@ -18,11 +18,10 @@ public class Nidan : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        int pmId;
-        pmId = pm.GetItemFlag(1);
-        if (pmId > nidanNumber)
+        int flag = pm.GetItemFlag(1);
+        if (flag > nidanNumber)
         {
-            if (pmId == 1)
+            if (flag == 1)
             {
                 time_sum += Time.deltaTime;
             }

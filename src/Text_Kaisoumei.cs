@@ -18,22 +18,22 @@ public class Text_Kaisoumei : MonoBehaviour {
 	// Update is called once per frame
 	void Update() {
 		if(mugensinFlag==0){
-			int op=pm.GetRank();
-			if(op==0){
+			int rank=pm.GetRank();
+			if(rank==0){
 				uispt.spriteName="text_kaisoumei01";
-			}else if(op==1){
+			}else if(rank==1){
 				uispt.spriteName="text_kaisoumei02";
-			}else if(op==2){
+			}else if(rank==2){
 				uispt.spriteName="text_kaisoumei03";
-			}else if(op==3){
+			}else if(rank==3){
 				uispt.spriteName="text_kaisoumei04";
-			}else if(op==4){
+			}else if(rank==4){
 				uispt.spriteName="text_kaisoumei05";
-			}else if(op==5){
+			}else if(rank==5){
 				uispt.spriteName="text_kaisoumei06";
-			}else if(op==6){
+			}else if(rank==6){
 				uispt.spriteName="text_kaisoumei07";
-			}else if(op==7){
+			}else if(rank==7){
 				uispt.spriteName="text_kaisoumei08";
 			}else{
 				uispt.spriteName="sprite_invisible";
